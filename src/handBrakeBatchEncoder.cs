@@ -193,6 +193,7 @@ namespace HandBrake_Encoder
                 // Top-level files are added above; DirSearch adds subfolder files only when
                 // recursion is checked.
                 DirSearch(folderTextBox.Text);
+                fileCountLabel.Text = folderFileListBox.Items.Count.ToString(CultureInfo.InvariantCulture);
             }
             else if (folderTextBox.Text != "")  // show message as long as the user intered something in the input box
             {
@@ -1649,6 +1650,7 @@ namespace HandBrake_Encoder
                 }
 
                 folderFileListBox.Items.AddRange(listItems.ToArray());
+                fileCountLabel.Text = folderFileListBox.Items.Count.ToString(CultureInfo.InvariantCulture);
             }
         }
         

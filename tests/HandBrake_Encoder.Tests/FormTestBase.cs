@@ -42,6 +42,17 @@ namespace HandBrake_Encoder.Tests
             return Form;
         }
 
+        /// <summary>
+        /// Closes the form and starts it again on the settings as saved, as the next start does.
+        /// </summary>
+        protected handBrakeBatchEncoder Restart()
+        {
+            Form.Close();
+            Form.Dispose();
+            Settings.Default.Reload();
+            return Start();
+        }
+
         protected T Get<T>(string name) where T : Control
         {
             return (T)Form.Controls.Find(name, true).Single();
