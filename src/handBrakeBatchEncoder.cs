@@ -1298,7 +1298,7 @@ namespace HandBrake_Encoder
             var fileInformation = new FileInfo(filesToMerge.First());
             // checkBox1_CheckedChanged drops names containing MergedOutput.mp4, so an earlier
             // result is not fed back into a merge-only run.
-            var outputFilename = fileInformation.DirectoryName + "\\MergedOutput.mp4";
+            var outputFilename = Path.Combine(fileInformation.DirectoryName, "MergedOutput.mp4");
 
             if (File.Exists(outputFilename))
             {
@@ -1446,10 +1446,10 @@ namespace HandBrake_Encoder
             }
             else
             {
-                // The substring starts at the last backslash, so it keeps the separator. That is
-                // why encodeToLocationEntered strips a trailing backslash. Example:
+                // The substring starts at the last directory separator, so it keeps the separator.
+                // That is why encodeToLocationEntered strips a trailing backslash. Example:
                 // "C:\in\clip.avi" with "D:\out" gives "D:\out\clip.avi".
-                destination = encodeLocationTextBox.Text + sourceFilename.Substring(sourceFilename.LastIndexOf("\\"), sourceFilename.Length - sourceFilename.LastIndexOf("\\"));
+                destination = encodeLocationTextBox.Text + sourceFilename.Substring(sourceFilename.LastIndexOf(Path.DirectorySeparatorChar), sourceFilename.Length - sourceFilename.LastIndexOf(Path.DirectorySeparatorChar));
             }
 
             // After the first file this runs from process_exited on a thread-pool thread, so the
