@@ -18,26 +18,6 @@ namespace HandBrake_Encoder.Tests
             get { return Get<TextBox>("convertionResultsTextBox"); }
         }
 
-        private static string Run(string program, string arguments)
-        {
-            var startInfo = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
-            using (var process = Process.Start(startInfo))
-            {
-                var output = process.StandardOutput.ReadToEnd();
-                process.WaitForExit();
-                Assert.Equal(0, process.ExitCode);
-                return output;
-            }
-        }
-
-        private string MakeClip(string relativePath, int seconds, string size = "64x48", string codec = "mpeg4")
-        {
-            var path = Path.Combine(Work, relativePath);
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            Run("ffmpeg", "-nostdin -loglevel error -f lavfi -i testsrc=size=" + size + ":rate=10:duration=" + seconds + " -c:v " + codec + " \"" + path + "\"");
-            return path;
-        }
-
         /// <summary>
         /// The times of a file's key frames: each joined clip starts with one.
         /// </summary>
@@ -46,16 +26,6 @@ namespace HandBrake_Encoder.Tests
             return Run("ffprobe", "-v error -select_streams v -skip_frame nokey -show_entries frame=pts_time -of csv=p=0 \"" + file + "\"")
                 .Split(new[] { '\n', ',' }, StringSplitOptions.RemoveEmptyEntries).Select(t => t.Trim()).Where(t => t.Length > 0)
                 .Select(t => Math.Round(double.Parse(t, CultureInfo.InvariantCulture))).ToArray();
-        }
-
-        private void Prepare(string command, string output)
-        {
-            Start();
-            Get<TextBox>("handBrakeCLILocationTextBox").Text = "/usr/bin/HandBrakeCLI";
-            Get<TextBox>("handBrakeCMDTextBox").Text = command;
-            Get<TextBox>("folderTextBox").Text = Path.Combine(Work, "in");
-            Raise(Get<TextBox>("folderTextBox"), "OnKeyDown", new KeyEventArgs(Keys.Return));
-            Get<TextBox>("encodeLocationTextBox").Text = output;
         }
 
         [Fact]

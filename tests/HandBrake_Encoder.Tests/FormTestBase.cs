@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using HandBrake_Encoder.Properties;
+using Xunit;
 
 namespace HandBrake_Encoder.Tests
 {
@@ -60,7 +62,7 @@ namespace HandBrake_Encoder.Tests
 
         protected ToolStripMenuItem Menu(string name)
         {
-            return (ToolStripMenuItem)Get<MenuStrip>("menuStrip1").Items.Find(name, true).Single();
+            return (ToolStripMenuItem)typeof(handBrakeBatchEncoder).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
         }
 
         /// <summary>
@@ -93,6 +95,39 @@ namespace HandBrake_Encoder.Tests
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, content);
             return path;
+        }
+
+        protected static string Run(string program, string arguments)
+        {
+            var startInfo = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true };
+            using (var process = Process.Start(startInfo))
+            {
+                var output = process.StandardOutput.ReadToEnd();
+                process.WaitForExit();
+                Assert.Equal(0, process.ExitCode);
+                return output;
+            }
+        }
+
+        protected string MakeClip(string relativePath, int seconds, string size = "64x48", string codec = "mpeg4")
+        {
+            var path = Path.Combine(Work, relativePath);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            Run("ffmpeg", "-nostdin -loglevel error -f lavfi -i testsrc=size=" + size + ":rate=10:duration=" + seconds + " -c:v " + codec + " \"" + path + "\"");
+            return path;
+        }
+
+        /// <summary>
+        /// Starts the form with the encoder found, the command given and the files of Work/in listed.
+        /// </summary>
+        protected void Prepare(string command, string output)
+        {
+            Start();
+            Get<TextBox>("handBrakeCLILocationTextBox").Text = "/usr/bin/HandBrakeCLI";
+            Get<TextBox>("handBrakeCMDTextBox").Text = command;
+            Get<TextBox>("folderTextBox").Text = Path.Combine(Work, "in");
+            Raise(Get<TextBox>("folderTextBox"), "OnKeyDown", new KeyEventArgs(Keys.Return));
+            Get<TextBox>("encodeLocationTextBox").Text = output;
         }
 
         private void AnswerOpenDialogs(object sender, EventArgs e)
