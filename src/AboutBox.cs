@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace HandBrake_Encoder
@@ -10,13 +11,14 @@ namespace HandBrake_Encoder
     public partial class AboutBox : Form
     {
         /// <summary>
-        /// Shows the program's name and version as the assembly states them
+        /// Shows the program's name and version as its assembly states them
         /// </summary>
         public AboutBox()
         {
             InitializeComponent();
-            productLabel.Text = Application.ProductName;
-            versionLabel.Text = "Version " + Application.ProductVersion;
+            var assembly = typeof(AboutBox).Assembly;
+            productLabel.Text = assembly.GetCustomAttribute<AssemblyProductAttribute>().Product;
+            versionLabel.Text = "Version " + assembly.GetName().Version;
         }
     }
 }
