@@ -75,9 +75,9 @@ namespace HandBrake_Encoder.Tests
                 .Invoke(control, new object[] { args });
         }
 
-        protected static void Pump(Func<bool> done, int seconds = 60)
+        protected static void Pump(Func<bool> done)
         {
-            var end = DateTime.Now.AddSeconds(seconds);
+            var end = DateTime.Now.AddSeconds(60);
             while (!done())
             {
                 if (DateTime.Now > end)
