@@ -119,7 +119,7 @@ namespace HandBrake_Encoder
 
             encodeLocationTextBox.Text = Properties.Settings.Default.DefaultEncodeLocation;
             folderTextBox.Text = Properties.Settings.Default.FolderToEncode;
-            handBrakeCLIOpenFileDialog.InitialDirectory = Environment.SpecialFolder.ProgramFiles.ToString();
+            handBrakeCLIOpenFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles);
             handBrakeCLIOpenFileDialog.Filter = "HandBrakeCLI|Handbrakecli.exe";
             handBrakeCMDTextBox.Text = handBrakeCMD;
             handBrakeCLILocationTextBox.Text = handBrakeCLI;
@@ -194,6 +194,7 @@ namespace HandBrake_Encoder
                 // recursion is checked.
                 DirSearch(folderTextBox.Text);
                 fileCountLabel.Text = folderFileListBox.Items.Count.ToString(CultureInfo.InvariantCulture);
+                UpdateDestinationLocation();
             }
             else if (folderTextBox.Text != "")  // show message as long as the user intered something in the input box
             {
@@ -632,6 +633,7 @@ namespace HandBrake_Encoder
             else
             {
                 // Cancel operation
+                bool merging = appState.Equals(ApplicationState.Merging);
                 appState = ApplicationState.Complete;
                 // Complete lets the next click start a new batch.
                 Log.Debug("Batch File convertion has terminated");
@@ -643,6 +645,8 @@ namespace HandBrake_Encoder
 
                 // kill the handbrakeCLI processes
                 KillHandBrakeCLIProcess();
+                // While merging, the tracked process is MP4Box, which reads the outputs: stop it.
+                if (merging && !process.HasExited) process.Kill();
             }
         }
 
@@ -1147,7 +1151,11 @@ namespace HandBrake_Encoder
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Runs even when idle, so exiting always appends the cancel message and looks for
-            // HandBrakeCLI processes.
+            // HandBrakeCLI processes. As on cancel, executionCancelled is set first so that the
+            // killed CLI does not start the next file.
+            executionCancelled = true;
+            // The killed process's last output lines would otherwise reach the closed window.
+            if (process != null) process.OutputDataReceived -= InterProcOutputHandler;
             KillHandBrakeCLIProcess();
             Close();
         }
@@ -1439,7 +1447,8 @@ namespace HandBrake_Encoder
             // Builds the CLI arguments for the head of the list and consumes that entry. The
             // source is always item 0, which is removed before returning. Its output path is
             // stored in destination and appended to filesToMerge. With the source-location box
-            // checked, the output sits beside the source and only the extension changes.
+            // checked, the output sits beside the source and only the extension changes; an
+            // output that would be the source itself gets "_encoded" added to its name.
             if (encodeLocationCheckBox.Checked)
             {
                 destination = sourceFilename;
@@ -1470,6 +1479,8 @@ namespace HandBrake_Encoder
             int start = 0;
 
             string outputExtension = handBrakeCMDTextBox.Text;                  // extract output filename extension from handbrakeCMD
+            // Without -f the CLI writes its default container, MP4.
+            if (!outputExtension.Contains("-f ")) outputExtension = "-f mp4";
             // The format is the text after "-f " up to the next dash, with spaces removed.
             // Example: "-f mp4 -e x264" gives index 3 and the next dash at 7, so Substring(3, 4)
             // is "mp4 " and the result is ".mp4". With no later dash, the rest of the command is
@@ -1481,6 +1492,8 @@ namespace HandBrake_Encoder
 
             outputExtension = "." + outputExtension.Substring(index, start - index);
             outputExtension = outputExtension.Replace(" ", "");
+            if (string.Equals(destination + outputExtension, sourceFilename, StringComparison.OrdinalIgnoreCase))
+                destination = destination + "_encoded";
             destination = destination + outputExtension;
 
             // delete destination file if it exists
@@ -1589,17 +1602,19 @@ namespace HandBrake_Encoder
 
             // Matches by process name, so every HandBrakeCLI running on the machine is killed,
             // including ones this tool did not start.
+            bool killed = false;
             foreach (var p in processArray)
             {
                 if (p.ProcessName == "HandBrakeCLI")
                 {
                     p.Kill();
+                    killed = true;
                 }
             }
             AppendTextInResultsBox(convertionResultsTextBox, "Operation Cancelled By User" + Environment.NewLine);
 
-            // attempt to clean up file assets that were not used
-            for (int i = 0; i < 5; i++)
+            // attempt to clean up file assets that were not used; only a killed CLI leaves one
+            for (int i = 0; killed && i < 5; i++)
             {
                 // Deletes the partly written output. A delete that throws, for instance while the
                 // file is still open, is retried up to five times, one second apart. The loop ends

@@ -50,6 +50,9 @@ namespace HandBrake_Encoder.Tests
             Assert.Equal(new double[] { 0, 3 }, KeyFrameTimes(Path.Combine(output, "MergedOutput.mp4")));
             Assert.Equal("Start Batch Operation", Get<Button>("encodeButton").Text);
             Assert.Equal(Color.LightGreen, Get<Button>("encodeButton").BackColor);
+
+            Menu("exitToolStripMenuItem").PerformClick();
+            Assert.True(File.Exists(Path.Combine(output, "a.mp4")));
         }
 
         [Fact]
@@ -68,10 +71,53 @@ namespace HandBrake_Encoder.Tests
         }
 
         [Fact]
-        public void CancelEndsTheEncoderDeletesItsOutputAndStartsNoFurtherFile()
+        public void AnMp4SourceEncodedBesideItselfIsKeptAndItsOutputGetsAnotherName()
+        {
+            var clip = MakeClip("in/a.mp4", 1, codec: "libx264");
+            Prepare("-f mp4 -e x264 -q 30", "");
+            Get<CheckBox>("encodeLocationCheckBox").Checked = true;
+
+            Get<Button>("encodeButton").PerformClick();
+            Pump(() => Results.Text.Contains(Complete));
+
+            Assert.True(File.Exists(clip));
+            Assert.True(File.Exists(Path.Combine(Work, "in", "a_encoded.mp4")));
+        }
+
+        [Fact]
+        public void CancelDuringTheMergeStopsMp4BoxAndKeepsTheEncodedFile()
+        {
+            MakeClip("in/a.avi", 1);
+            var output = Directory.CreateDirectory(Path.Combine(Work, "out")).FullName;
+            // A merge tool that takes its time, so that the cancel comes while it runs.
+            var pidFile = Path.Combine(Work, "merge.pid");
+            var mergeTool = MakeFile("MP4Box/MP4Box.exe", "#!/bin/sh\necho $$ > \"" + pidFile + "\"\nexec sleep 120\n");
+            Run("chmod", "+x \"" + mergeTool + "\"");
+            var startFolder = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Work;
+            try
+            {
+                Prepare("-f mp4 -e x264 -q 30", output);
+                Get<Button>("encodeButton").PerformClick();
+                Pump(() => File.Exists(pidFile) && File.ReadAllText(pidFile).Trim().Length > 0);
+                Get<Button>("encodeButton").PerformClick();
+                Pump(() => Results.Text.Contains(Complete));
+            }
+            finally
+            {
+                Environment.CurrentDirectory = startFolder;
+            }
+
+            Assert.False(Directory.Exists("/proc/" + File.ReadAllText(pidFile).Trim()));
+            Assert.True(File.Exists(Path.Combine(output, "a.mp4")));
+        }
+
+        [Fact]
+        public void CancelOrExitEndsTheEncoderDeletesItsOutputAndStartsNoFurtherFile()
         {
             MakeClip("in/a.avi", 60, "640x480");
             File.Copy(Path.Combine(Work, "in", "a.avi"), Path.Combine(Work, "in", "b.avi"));
+            File.Copy(Path.Combine(Work, "in", "a.avi"), Path.Combine(Work, "in", "c.avi"));
             var output = Directory.CreateDirectory(Path.Combine(Work, "out")).FullName;
             Prepare("-f mp4 -e x264 -q 22", output);
 
@@ -84,13 +130,18 @@ namespace HandBrake_Encoder.Tests
 
             Assert.Contains("Operation Cancelled By User", Results.Text);
             Assert.Empty(Directory.GetFiles(output));
-            Assert.Equal("1", Get<Label>("fileCountLabel").Text);
+            Assert.Equal("2", Get<Label>("fileCountLabel").Text);
             Assert.Equal("Start Batch Operation", Get<Button>("encodeButton").Text);
 
             Get<Button>("encodeButton").PerformClick();
             Assert.Equal("Cancel Batch Operation", Get<Button>("encodeButton").Text);
-            Assert.Equal("0", Get<Label>("fileCountLabel").Text);
-            Get<Button>("encodeButton").PerformClick();
+            Assert.Equal("1", Get<Label>("fileCountLabel").Text);
+            Pump(() => Process.GetProcessesByName("HandBrakeCLI").Any());
+            Menu("exitToolStripMenuItem").PerformClick();
+            settled = DateTime.Now.AddSeconds(2);
+            Pump(() => DateTime.Now > settled);
+            Assert.False(Process.GetProcessesByName("HandBrakeCLI").Any());
+            Assert.Empty(Directory.GetFiles(output));
         }
 
         [Fact]
@@ -125,6 +176,7 @@ namespace HandBrake_Encoder.Tests
             Get<TextBox>("handBrakeCLILocationTextBox").Text = "/usr/bin/HandBrakeCLI";
             Get<Button>("encodeButton").PerformClick();
             Get<TextBox>("encodeLocationTextBox").Text = Work;
+            Raise(Get<TextBox>("encodeLocationTextBox"), "OnLeave", EventArgs.Empty);
             Get<ListBox>("folderFileListBox").Items.Clear();
             Get<Button>("encodeButton").PerformClick();
             Get<TextBox>("folderTextBox").Text = Path.Combine(Work, "in");
@@ -133,13 +185,14 @@ namespace HandBrake_Encoder.Tests
             Get<ListBox>("folderFileListBox").Items.Add(Path.Combine(Work, "in", "a.avi"));
             Get<Button>("encodeButton").PerformClick();
 
+            Assert.Contains("This is not a valid path: " + Path.Combine(Work, "missing"), Messages[0]);
             Assert.Equal(new[]
             {
                 "Unable to find the Handbrake application",
                 "Operation Aborted : Error with a Source or Destination Location",
                 "Operation Aborted : Error with a Source or Destination Location",
                 "There are no MP4 files available to merge",
-            }, Messages.Select(m => m.Trim()));
+            }, Messages.Skip(1).Select(m => m.Trim()));
             Assert.Equal("Start Batch Operation", Get<Button>("encodeButton").Text);
         }
     }

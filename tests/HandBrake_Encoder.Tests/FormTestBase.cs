@@ -128,6 +128,7 @@ namespace HandBrake_Encoder.Tests
             Get<TextBox>("folderTextBox").Text = Path.Combine(Work, "in");
             Raise(Get<TextBox>("folderTextBox"), "OnKeyDown", new KeyEventArgs(Keys.Return));
             Get<TextBox>("encodeLocationTextBox").Text = output;
+            Raise(Get<TextBox>("encodeLocationTextBox"), "OnLeave", EventArgs.Empty);
         }
 
         private void AnswerOpenDialogs(object sender, EventArgs e)
