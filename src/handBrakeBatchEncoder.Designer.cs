@@ -173,7 +173,7 @@ namespace HandBrake_Encoder
             resources.ApplyResources(this.mergeOutputCheckBox, "mergeOutputCheckBox");
             this.mergeOutputCheckBox.Name = "mergeOutputCheckBox";
             this.mergeOutputCheckBox.UseVisualStyleBackColor = true;
-            this.mergeOutputCheckBox.CheckedChanged += new System.EventHandler(this.checkBox1_CheckedChanged);
+            this.mergeOutputCheckBox.CheckedChanged += new System.EventHandler(this.mergeOutputCheckBox_CheckedChanged);
             // 
             // fileCountLabel
             // 
@@ -186,7 +186,7 @@ namespace HandBrake_Encoder
             this.encodeLocationCheckBox.Name = "encodeLocationCheckBox";
             this.toolTip.SetToolTip(this.encodeLocationCheckBox, resources.GetString("encodeLocationCheckBox.ToolTip"));
             this.encodeLocationCheckBox.UseVisualStyleBackColor = true;
-            this.encodeLocationCheckBox.CheckedChanged += new System.EventHandler(this.enclodeLocationCheckBox_CheckedChanged);
+            this.encodeLocationCheckBox.CheckedChanged += new System.EventHandler(this.encodeLocationCheckBox_CheckedChanged);
             // 
             // label3
             // 
@@ -269,7 +269,7 @@ namespace HandBrake_Encoder
             this.createNewPresetButton.Name = "createNewPresetButton";
             this.toolTip.SetToolTip(this.createNewPresetButton, resources.GetString("createNewPresetButton.ToolTip"));
             this.createNewPresetButton.UseVisualStyleBackColor = true;
-            this.createNewPresetButton.Click += new System.EventHandler(this.OKButton_Click);
+            this.createNewPresetButton.Click += new System.EventHandler(this.createNewPresetButton_Click);
             // 
             // handBrakeCMDTextBox
             // 

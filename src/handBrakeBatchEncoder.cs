@@ -953,7 +953,7 @@ namespace HandBrake_Encoder
         /// </summary> 
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void enclodeLocationCheckBox_CheckedChanged(object sender, EventArgs e)
+        private void encodeLocationCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             UpdateDestinationLocation();
             Properties.Settings.Default.UseSourceLocationForOutput = encodeLocationCheckBox.Checked;
@@ -1047,7 +1047,7 @@ namespace HandBrake_Encoder
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void OKButton_Click(object sender, EventArgs e)
+        private void createNewPresetButton_Click(object sender, EventArgs e)
         {
             Log.Debug("The user has selected to save the current preset");
 
@@ -1169,7 +1169,7 @@ namespace HandBrake_Encoder
         /// Checking merge-only removes non-MP4 entries and any earlier MergedOutput.mp4 from the
         /// list. Unchecking does not bring them back, and the ".mp4" test is case-sensitive.
         /// </summary>
-        private void checkBox1_CheckedChanged(object sender, EventArgs e)
+        private void mergeOutputCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             mergeOnlyOperation = mergeOutputCheckBox.Checked;
 
@@ -1304,7 +1304,7 @@ namespace HandBrake_Encoder
 
             // create the outputFile merge target name
             var fileInformation = new FileInfo(filesToMerge.First());
-            // checkBox1_CheckedChanged drops names containing MergedOutput.mp4, so an earlier
+            // mergeOutputCheckBox_CheckedChanged drops names containing MergedOutput.mp4, so an earlier
             // result is not fed back into a merge-only run.
             var outputFilename = Path.Combine(fileInformation.DirectoryName, "MergedOutput.mp4");
 
