@@ -757,12 +757,8 @@ namespace HandBrake_Encoder
             object itemAtPos = folderFileListBox.Items[folderFileListBox.SelectedIndex];
             object itemAbove = folderFileListBox.Items[folderFileListBox.SelectedIndex - 1];
 
-            object temp = itemAtPos;
-            itemAtPos = itemAbove;
-            itemAbove = temp;
-
-            folderFileListBox.Items[folderFileListBox.SelectedIndex] = itemAtPos;
-            folderFileListBox.Items[folderFileListBox.SelectedIndex - 1] = itemAbove;
+            folderFileListBox.Items[folderFileListBox.SelectedIndex] = itemAbove;
+            folderFileListBox.Items[folderFileListBox.SelectedIndex - 1] = itemAtPos;
 
             int index = folderFileListBox.SelectedIndex - 1;
 
@@ -798,12 +794,8 @@ namespace HandBrake_Encoder
             object itemAtPos = folderFileListBox.Items[folderFileListBox.SelectedIndex];
             object itemBelow = folderFileListBox.Items[folderFileListBox.SelectedIndex + 1];
 
-            object temp = itemAtPos;
-            itemAtPos = itemBelow;
-            itemBelow = temp;
-
-            folderFileListBox.Items[folderFileListBox.SelectedIndex] = itemAtPos;
-            folderFileListBox.Items[folderFileListBox.SelectedIndex + 1] = itemBelow;
+            folderFileListBox.Items[folderFileListBox.SelectedIndex] = itemBelow;
+            folderFileListBox.Items[folderFileListBox.SelectedIndex + 1] = itemAtPos;
             int index = folderFileListBox.SelectedIndex + 1;
 
             folderFileListBox.ClearSelected();
@@ -1243,7 +1235,7 @@ namespace HandBrake_Encoder
             ******************************************************/
             if (!File.Exists(handBrakeCLILocationTextBox.Text))
             {
-                var msg = MessageBox.Show("Unable to find the Handbrake application.  Plese set the location before scheduling an encode time.", "Can not find HandBrake", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("Unable to find the Handbrake application.  Plese set the location before scheduling an encode time.", "Can not find HandBrake", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 if (handBrakeCLILocationTextBox.Text == "")
                     handBrakeCLILocationTextBox.Text = "Please set the Handbrake CLI Location";
                 handBrakeCLILocationTextBox.SelectAll();
@@ -1251,13 +1243,13 @@ namespace HandBrake_Encoder
             }
             if (folderFileListBox.Items.Count < 1)
             {
-                var msg = MessageBox.Show("Please select files to be encoded before scheduling an encode time.", "Empty File List.", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("Please select files to be encoded before scheduling an encode time.", "Empty File List.", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             if (!validateDestSourceLocations())
             {
                 Log.Error("The Source or Destination locations validation check failed when scheduling an encode time.");
-                var msg = MessageBox.Show("Error with a Source or Destination Location Ensure these locations are correct before scheduling an encode time.", "Locations Invalid", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("Error with a Source or Destination Location Ensure these locations are correct before scheduling an encode time.", "Locations Invalid", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
@@ -1268,7 +1260,6 @@ namespace HandBrake_Encoder
             if (formScheduler.ShowDialog() == DialogResult.Cancel)
                 return;
 
-            new FormRunOnTimer(formScheduler.timeToStart);
             formScheduler.Dispose();
 
             /******************************************************
@@ -1466,8 +1457,7 @@ namespace HandBrake_Encoder
             // encodeFiles stops only when the list is empty.
             if (folderFileListBox.InvokeRequired)
             {
-                var d = new RemoveListItemCallBack(RemoveListItem);      // delegate
-                Invoke(d);
+                Invoke(new RemoveListItemCallBack(RemoveListItem));
             }
             else
                 RemoveListItem();
