@@ -18,9 +18,9 @@ namespace HandBrake_Encoder
         #region Static Fields
 
         /// <summary>
-        /// Current Presets
+        /// Custom Presets
         /// </summary>
-        private static List<Preset> currentPresets = new List<Preset>(); 
+        private static List<Preset> customPresets = new List<Preset>(); 
 
         /// <summary>
         /// Default Presets
@@ -125,8 +125,8 @@ namespace HandBrake_Encoder
                     binaryFormatter.Binder = new CustomPresetBinder();
                     // Replaces the custom list outright; if reading fails, the list held before
                     // the call stays as it was.
-                    currentPresets = (List<Preset>)binaryFormatter.Deserialize(stream);
-                    Log.Debug(currentPresets.Count + " Custom Presets Loaded");
+                    customPresets = (List<Preset>)binaryFormatter.Deserialize(stream);
+                    Log.Debug(customPresets.Count + " Custom Presets Loaded");
                 }
                 success = true;
             }
@@ -157,7 +157,7 @@ namespace HandBrake_Encoder
                     var binaryFormatter = new BinaryFormatter();
                     // Written without the binder; anything put in the custom list must stay within
                     // the types the binder accepts, or the next import will reject the whole file.
-                    binaryFormatter.Serialize(stream, currentPresets);
+                    binaryFormatter.Serialize(stream, customPresets);
                     Log.Debug("Custom Presets Exported Successfully");
                 }
             }
@@ -186,7 +186,7 @@ namespace HandBrake_Encoder
                 return PresetType.Default;
             }
 
-            result = currentPresets.Find(pr => pr.Name == name);
+            result = customPresets.Find(pr => pr.Name == name);
             if (result != null)
             {
                 Presets.Log.Debug("Preset Located");
@@ -227,9 +227,9 @@ namespace HandBrake_Encoder
                 presets.AddRange(DefaultPresets);
             }
 
-            if (currentPresets.Count > 0)
+            if (customPresets.Count > 0)
             {
-                presets.AddRange(currentPresets);
+                presets.AddRange(customPresets);
             }
 
             return presets;
@@ -256,7 +256,7 @@ namespace HandBrake_Encoder
         /// </returns>
         public List<Preset> GetCustomPresets()
         {
-            return currentPresets;
+            return customPresets;
         }
 
         /// <summary>
@@ -274,7 +274,7 @@ namespace HandBrake_Encoder
                         this.RemovePresetByName(PresetType.Custom, preset.Name);
                     }
 
-                    currentPresets.Add(preset);
+                    customPresets.Add(preset);
                     break;
                 default:
                     break;
@@ -299,7 +299,7 @@ namespace HandBrake_Encoder
                 return result;
             }
 
-            result = currentPresets.Find(pr => pr.Name == name);
+            result = customPresets.Find(pr => pr.Name == name);
             if (result != null)
             {
                 return result;
@@ -326,7 +326,7 @@ namespace HandBrake_Encoder
             switch (presetType)
             {
                 case PresetType.Custom:
-                    result = currentPresets.Find(pr => pr.Name == name);
+                    result = customPresets.Find(pr => pr.Name == name);
                     if (result != null)
                     {
                         return result;
@@ -362,12 +362,12 @@ namespace HandBrake_Encoder
                 case PresetType.Custom:
                     // Removes only the first match; the break is required because changing the
                     // list during foreach would throw on the next iteration.
-                    foreach (var preset in currentPresets)
+                    foreach (var preset in customPresets)
                     {
                         // Throws NullReferenceException if a stored preset has a null Name.
                         if (preset.Name.Equals(name))
                         {
-                            currentPresets.Remove(preset);
+                            customPresets.Remove(preset);
                             break;
                         }
                     }

@@ -301,11 +301,11 @@ namespace HandBrake_Encoder
             }
             else
             {
-                bool containsFile = folderFileListBox.Items
+                bool anyFileMissing = folderFileListBox.Items
                                         .Cast<string>()
                                         .Any(file => !File.Exists(file));
 
-                if (containsFile)
+                if (anyFileMissing)
                 {
                     result = false;
                 }
@@ -363,29 +363,29 @@ namespace HandBrake_Encoder
             // Removes the first two double-quoted spans, which are the file names of a pasted
             // command, and leaves the flags. Example: '-i "a.avi" -o "b.mp4" -f mp4' becomes '-i
             // -o  -f mp4'. A single unmatched quote is left untouched.
-            string chr = handBrakeCMDTextBox.Text;
+            string command = handBrakeCMDTextBox.Text;
             int start = 0;
 
-            int index = chr.IndexOf("\"");                       // index into the string for leading double quote
-            int currentDisplayIndex = chr.IndexOf("\"", index + 1);     // index into the string for trailing double quote
+            int index = command.IndexOf("\"");                       // index into the string for leading double quote
+            int closingQuoteIndex = command.IndexOf("\"", index + 1);     // index into the string for trailing double quote
 
-            if (index != -1 && currentDisplayIndex != -1)           // if we found them
+            if (index != -1 && closingQuoteIndex != -1)           // if we found them
             {
-                chr = chr.Remove(index, currentDisplayIndex - index + 1);
+                command = command.Remove(index, closingQuoteIndex - index + 1);
             }
 
-            start = chr.IndexOf("\"");                       // index into the string for leading double quote
-            currentDisplayIndex = chr.IndexOf("\"", start + 1);     // index into the string for trailing double quote
+            start = command.IndexOf("\"");                       // index into the string for leading double quote
+            closingQuoteIndex = command.IndexOf("\"", start + 1);     // index into the string for trailing double quote
 
-            if (start != -1 && currentDisplayIndex != -1)           // if we found them
+            if (start != -1 && closingQuoteIndex != -1)           // if we found them
             {
-                chr = chr.Remove(start, currentDisplayIndex - start + 1);
+                command = command.Remove(start, closingQuoteIndex - start + 1);
             }
 
             // Assigning a changed Text raises TextChanged again, and that handler calls this
             // method. The stripping therefore repeats until no quoted pair remains, so the value
             // saved as HandBrakeCMD holds no quoted text.
-            handBrakeCMDTextBox.Text = chr;
+            handBrakeCMDTextBox.Text = command;
         }
 
         /// <summary>
