@@ -1421,7 +1421,7 @@ namespace HandBrake_Encoder
             else
             {
                 encodeButton.Text = text;
-                encodeButton.BackColor = text.Equals(text) ? Color.LightGreen : Color.Red;
+                encodeButton.BackColor = text.Equals(startBatchOperationText) ? Color.LightGreen : Color.Red;
             }
         }
 
