@@ -1295,8 +1295,8 @@ namespace HandBrake_Encoder
 
             // create the outputFile merge target name
             var fileInformation = new FileInfo(filesToMerge.First());
-            // mergeOutputCheckBox_CheckedChanged drops names containing MergedOutput.mp4, so an earlier
-            // result is not fed back into a merge-only run.
+            // mergeOutputCheckBox_CheckedChanged drops names containing MergedOutput.mp4, so an
+            // earlier result is not fed back into a merge-only run.
             var outputFilename = Path.Combine(fileInformation.DirectoryName, "MergedOutput.mp4");
 
             if (File.Exists(outputFilename))
